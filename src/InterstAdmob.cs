@@ -40,9 +40,9 @@ public class InterstAdmob : MonoBehaviour {
 			}
 
 
-			if (AppController.InterstitialShow) {
-				// interstitial is null until the first request; the first request happens about 5
-				// s after start.
+			if (AppController.InterstitialShow && interstitial != null) {
+				// interstitial is null until the first request, about 5 s after start; a show asked
+				// for before then waits for it.
 				Debug.Log (interstitial.IsLoaded ());
 				if (interstitial.IsLoaded ()) {
 		

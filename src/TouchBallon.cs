@@ -30,11 +30,12 @@ public class TouchBallon : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Type 1 targets are reused by the spawner, so hiding restores the default sprite, while
-		// the collider stays disabled.
+		// Type 1 targets are reused by the spawner, so hiding restores the default sprite and
+		// the collider.
 		if (Type == 1) {
 			if (curTime > TimetoChange) {
 				spriteChange.sprite = defaultSprite;
+				GetComponent<Collider2D>().enabled = true;
 				gameObject.SetActive (false);
 				curTime = 0;
 			}else{
@@ -52,7 +53,7 @@ public class TouchBallon : MonoBehaviour {
 									GetComponent<AudioSource> ().Play ();
 								}
 								spriteChange.sprite = changeSprite;
-								// The collider is disabled so the same target scores only once.
+								// The collider is disabled so the target scores only once while it is shown.
 								GetComponent<Collider2D>().enabled = false;
 								TimeScore.Score += 1;
 						} 
