@@ -13,15 +13,15 @@ public class PopUpScript : MonoBehaviour {
 	public GameObject MainPop;
 	// Use this for initialization
 	void Start () {
-		// The pay button hides when the player has fewer than 20 coins, so Coins cannot go below
-		// zero through it.
-		if (btnType == 2 && AppController.Coins < 20) {
-			gameObject.SetActive(false);
-		}
 	}
 	
 	// Update is called once per frame
 	void Update () {
+		// The pay button hides whenever it is shown to a player with fewer than 20 coins, so Coins
+		// cannot go below zero through it.
+		if (btnType == 2 && AppController.Coins < 20) {
+			gameObject.SetActive(false);
+		}
 
 		if (Input.touchCount == 1) {
 			

@@ -17,8 +17,11 @@ public class RuleTests : GameTest {
 	[Fact]
 	public void PayButtonHidesUnderTwentyCoins () {
 		if (Fresh ()) return;
-		PlayerPrefs.SetInt ("Coins", 19);
+		PlayerPrefs.SetInt ("Coins", 25);
 		OpenUnlock ();
+		Tap ("PayCoins");
+		Assert.Equal (5, AppController.Coins);
+		Tap ("Cake3");
 		Assert.True (Active ("CoinsPop"));
 		Assert.False (Active ("PayCoins"));
 	}
