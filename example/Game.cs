@@ -67,6 +67,7 @@ public class Game {
 
 	void Build (int level) {
 		Console.WriteLine ("--- level " + level);
+		buttons.Clear ();
 		if (level == 0) {
 			Start ();
 		} else if (level == 2) {
