@@ -2,8 +2,8 @@ using UnityEngine;
 using GoogleMobileAds.Api;
 
 /// <summary>
-/// Kept across scenes. It requests an interstitial 5 seconds after start or after each show, and
-/// shows it when a scene sets InterstitialShow.
+/// Kept across scenes. It requests an interstitial 5 seconds after start, after each show or failed
+/// load, and shows it when a scene sets InterstitialShow.
 /// </summary>
 public class InterstAdmob : MonoBehaviour {
 
@@ -74,6 +74,10 @@ public class InterstAdmob : MonoBehaviour {
 	{
 		string adUnitId = "YOUR_ADMOB_INTERSTITIAL_AD_UNIT_ID";
 
+		// The previous interstitial, shown or failed, is released before the next one.
+		if (interstitial != null) {
+			interstitial.Destroy ();
+		}
 		// Initialize an InterstitialAd.
 		interstitial = new InterstitialAd(adUnitId);
 
@@ -121,8 +125,8 @@ public class InterstAdmob : MonoBehaviour {
 	{
 		print("HandleInterstitialFailedToLoad event received with message: "
 		      + args.Message);
-		
-		
+		// The 5-second countdown restarts, so a new request follows.
+		AdmobTime = true;
 	}
 	
 	public void HandleInterstitialOpened(object sender, System.EventArgs args)

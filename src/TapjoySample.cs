@@ -25,11 +25,10 @@ public class TapjoySample : MonoBehaviour
 		TapjoyPlugin.GetDisplayAd ();
 	}
 	
-	void Awake()
+	void OnEnable()
 	{
 		Debug.Log("C#: Awaking and adding Tapjoy Events");
-		// Subscribed in Awake and removed in OnDisable; re-enabling does not run Awake again, so
-		// events stay unsubscribed after that.
+		// Subscribed in OnEnable and removed in OnDisable, so re-enabling subscribes again.
 		TapjoyPlugin.connectCallSucceeded += HandleTapjoyConnectSuccess;
 		TapjoyPlugin.connectCallFailed += HandleTapjoyConnectFailed;
 	}

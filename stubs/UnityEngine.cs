@@ -68,7 +68,7 @@ namespace UnityEngine {
 		public void SetActive (bool value) {
 			var live = Player.Live ();
 			active = value;
-			Player.Wake ();
+			Player.Wake (live);
 			Player.Disabled (live);
 		}
 
@@ -345,8 +345,9 @@ namespace UnityEngine {
 
 	/// <summary>
 	/// The player loop, as Unity runs it: Awake when an object is created or first becomes active,
-	/// Start before a behaviour's first Update, Update each frame, OnDisable when one is deactivated
-	/// or destroyed; Destroy and LoadLevel at the end of the frame.
+	/// OnEnable after it and each time it becomes active again, Start before a behaviour's first
+	/// Update, Update each frame, OnDisable when one is deactivated or destroyed; Destroy and
+	/// LoadLevel at the end of the frame.
 	/// </summary>
 	public static class Player {
 		internal static readonly List<GameObject> scene = new List<GameObject> ();
@@ -426,10 +427,15 @@ namespace UnityEngine {
 			return scene.Where (go => go.activeInHierarchy).SelectMany (go => go.components.OfType<MonoBehaviour> ()).Where (b => b.awake && b.enabled).ToList ();
 		}
 
-		internal static void Wake () {
+		/// <summary>
+		/// Awake for each behaviour that is active for the first time, then OnEnable for each that was
+		/// not live before (live: as it was before the change, by default as it is now).
+		/// </summary>
+		internal static void Wake (List<MonoBehaviour> live = null) {
 			if (building) {
 				return;
 			}
+			live = live ?? Live ();
 			foreach (var go in scene.ToList ()) {
 				foreach (var b in go.components.OfType<MonoBehaviour> ().ToList ()) {
 					if (!b.awake && go.activeInHierarchy) {
@@ -437,6 +443,9 @@ namespace UnityEngine {
 						Send (b, "Awake");
 					}
 				}
+			}
+			foreach (var b in Live ().Except (live)) {
+				Send (b, "OnEnable");
 			}
 		}
 
