@@ -10,7 +10,7 @@ public class InterstAdmob : MonoBehaviour {
 	public static InterstitialAd interstitial;
 	private float CurTime = 0;
 	private bool AdmobTime = true;
-	private float TimeToShowAdd = 5;
+	private float TimeToRequestAd = 5;
 
 	void Awake(){
 	
@@ -56,7 +56,7 @@ public class InterstAdmob : MonoBehaviour {
 
 			if (AdmobTime) {
 		
-				if (CurTime > TimeToShowAdd) {
+				if (CurTime > TimeToRequestAd) {
 
 					AdmobTime = false;
 					AppController.InterstitialCall = true;
