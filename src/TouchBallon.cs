@@ -8,7 +8,7 @@ public class TouchBallon : MonoBehaviour {
 	public int BtnType;
 	private bool detected;
 	private Vector2 touchPos;
-	private SpriteRenderer spriteChange;
+	private SpriteRenderer spriteRenderer;
 	private Sprite defaultSprite;
 	public Sprite changeSprite;
 	public int Type;
@@ -19,13 +19,13 @@ public class TouchBallon : MonoBehaviour {
 	/// The renderer is cached in Awake so Start and Update can use it.
 	/// </summary>
 	void Awake(){
-		spriteChange = GetComponent<SpriteRenderer> ();
+		spriteRenderer = GetComponent<SpriteRenderer> ();
 	}
 
 	// Use this for initialization
 	void Start () {
-		defaultSprite = spriteChange.sprite;
-		spriteChange.sprite = defaultSprite;
+		defaultSprite = spriteRenderer.sprite;
+		spriteRenderer.sprite = defaultSprite;
 	}
 	
 	// Update is called once per frame
@@ -34,7 +34,7 @@ public class TouchBallon : MonoBehaviour {
 		// the collider.
 		if (Type == 1) {
 			if (curTime > TimetoChange) {
-				spriteChange.sprite = defaultSprite;
+				spriteRenderer.sprite = defaultSprite;
 				GetComponent<Collider2D>().enabled = true;
 				gameObject.SetActive (false);
 				curTime = 0;
@@ -52,7 +52,7 @@ public class TouchBallon : MonoBehaviour {
 								if (AppController.isMusic) {
 									GetComponent<AudioSource> ().Play ();
 								}
-								spriteChange.sprite = changeSprite;
+								spriteRenderer.sprite = changeSprite;
 								// The collider is disabled so the target scores only once while it is shown.
 								GetComponent<Collider2D>().enabled = false;
 								TimeScore.Score += 1;
@@ -63,7 +63,7 @@ public class TouchBallon : MonoBehaviour {
 							if (AppController.isMusic) {
 								GetComponent<AudioSource> ().Play ();
 							}
-							spriteChange.sprite = changeSprite;
+							spriteRenderer.sprite = changeSprite;
 							GetComponent<Collider2D>().enabled = false;
 							TimeScore.Score += 1;
 						} else if (BtnType == 1 && Type == 0) {
@@ -73,7 +73,7 @@ public class TouchBallon : MonoBehaviour {
 							// Score can go below zero.
 							TimeScore.Score -= 1;
 							GetComponent<Collider2D>().enabled = false;
-							spriteChange.sprite = changeSprite;
+							spriteRenderer.sprite = changeSprite;
 						} 
 
 					detected = true;
