@@ -9,7 +9,7 @@ public class Instantiate : MonoBehaviour {
 	private float curTime;
 	private float TimetoChange = 1.0f;
 	private int Rnum;
-	private float xRum;
+	private float xPos;
 	private Vector3 pos;
 	public int Type;
 
@@ -45,8 +45,8 @@ public class Instantiate : MonoBehaviour {
 	}
 	private void GetPosition(){
 		// The int overload excludes the maximum, so x is a whole number from -4 to 3.
-		xRum = Random.Range (-4,4);
-		pos.x = xRum;
+		xPos = Random.Range (-4,4);
+		pos.x = xPos;
 	}
 
 	private void GetNum(){
