@@ -10,7 +10,7 @@ static class Seeds {
 }
 
 /// <summary>
-/// The rules that the jobs rest on, played through the example's levels.
+/// The rules that the game rests on, played through the example's levels.
 /// </summary>
 public class RuleTests : GameTest {
 

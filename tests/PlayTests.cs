@@ -6,9 +6,9 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// One test a job of the game (shared/JOBS.md), played through the example's levels from the start.
+/// One test for each part of the game, played through the example's levels from the start.
 /// </summary>
-public class JobTests : GameTest {
+public class PlayTests : GameTest {
 
 	[Fact]
 	public void StartBringsUpServicesReadsSavedCoinsAndTapsClick () {
