@@ -17,7 +17,7 @@ public class BacktoMain : MonoBehaviour {
 		if (Input.touchCount == 1) {
 			
 			Vector3 tPos = Camera.main.ScreenToWorldPoint (Input.GetTouch (0).position);
-			Vector3 touchPos = new Vector2 (tPos.x, tPos.y);
+			Vector2 touchPos = new Vector2 (tPos.x, tPos.y);
 			if (Input.GetTouch (0).phase == TouchPhase.Began) {
 				if (!detected) {
 					if (GetComponent<Collider2D> () == Physics2D.OverlapPoint (touchPos)) {
